@@ -27,8 +27,8 @@ namespace WaitExample
             // Reads the suggestion list with no wait, so it only passes if the row is already
             // rendered when FindElement runs; otherwise NoSuchElementException is thrown.
             IWebElement result = _driver.FindElement(By.ClassName("ac-row-110457"));
-            // Text joins the row's name and city lines with CRLF.
-            Assert.That(result.Text, Is.EqualTo("A la cloche d'Or\r\nParis, France"));
+            // Text joins the row's name and city lines with the platform's newline (CRLF on Windows).
+            Assert.That(result.Text, Is.EqualTo("A la cloche d'Or" + Environment.NewLine + "Paris, France"));
         }
 
         [Test]
@@ -44,7 +44,7 @@ namespace WaitExample
             // the element once found; after 4 seconds it throws WebDriverTimeoutException.
             IWebElement result = wait.Until(x => x.FindElement(By.ClassName("ac-row-110457")));
 
-            Assert.That(result.Text, Is.EqualTo("A la cloche d'Or\r\nParis, France"));
+            Assert.That(result.Text, Is.EqualTo("A la cloche d'Or" + Environment.NewLine + "Paris, France"));
         }
 
         [Test]
@@ -57,10 +57,10 @@ namespace WaitExample
 
             // The implicit wait applies to every later FindElement on this driver session, not
             // just the next line.
-            _driver.Manage().Timeouts().ImplicitlyWait(TimeSpan.FromSeconds(4));
+            _driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(4);
             IWebElement result = _driver.FindElement(By.ClassName("ac-row-110457"));
 
-            Assert.That(result.Text, Is.EqualTo("A la cloche d'Or\r\nParis, France"));
+            Assert.That(result.Text, Is.EqualTo("A la cloche d'Or" + Environment.NewLine + "Paris, France"));
         }
 
         [TearDown]
