@@ -68,6 +68,8 @@ namespace WaitExample
         {
             // Close shuts the current window; Setup starts a new Firefox for each test.
             _driver.Close();            
+            // Quit ends the session and stops the driver service, so none is left running.
+            _driver.Quit();
         }
     }
 }
